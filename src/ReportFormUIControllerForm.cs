@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Security;
 
-using WingSALD_II.SALDMeasData;
 using SALDReport.ReportData;
 using SALDReport;
 using WingSALD_II.SALDSettings;
@@ -827,6 +826,10 @@ namespace WingSALD_II.ReportFormUIController
 			} // if
 
 			this.LoadReportFormat();
+			foreach (ReportSheetUIController suc in this._sheetUCList)
+			{
+				suc.TemplateChange += new EventHandler(this.sheetUIController_TemplateChange);
+			} // foreach
 
 			// With null sender and arguments, this runs the same refresh as the Update Preview
 			// button, so that the first preview matches the loaded settings.
