@@ -71,8 +71,8 @@ namespace WingSALD_II.ReportFormUI
 		} // ClearReport
 
 		/// <summary>
-		/// Prints the report with the page settings (printer included) and the print controller when
-		/// it is not null, showing the wait form meanwhile.
+		/// Prints the report with the page settings (printer included) and the print controller,
+		/// showing the wait form meanwhile.
 		/// </summary>
 		/// <returns>false when the print failed</returns>
 		public bool PrintDirectly(PageSettings pageSettings, ReportWaitEndPrintForm waitForm, PrintController printController)
@@ -80,10 +80,8 @@ namespace WingSALD_II.ReportFormUI
 			PrintDocument document = this._reportCreater.Document;
 			document.DefaultPageSettings = pageSettings;
 			document.PrinterSettings = pageSettings.PrinterSettings;
-			if (printController != null)
-			{
-				document.PrintController = printController;
-			} // if
+			// The preview leaves its own controller on the document: without one, print as standard.
+			document.PrintController = (printController != null) ? printController : new StandardPrintController();
 			if (waitForm != null)
 			{
 				waitForm.Show();

@@ -152,7 +152,16 @@ namespace SALDReport
 		{
 			if (this._pageIndex < this._pages.Count)
 			{
-				RectangleF bounds = e.MarginBounds;
+				// Mono's print surface places text in points whatever the page unit, so a printer's page
+				// is drawn in points (the margins are in hundredths of an inch).
+				float scale = 1f;
+				if (!this._document.PrintController.IsPreview)
+				{
+					e.Graphics.PageUnit = GraphicsUnit.Point;
+					scale = 0.72f;
+				} // if
+				Rectangle margin = e.MarginBounds;
+				RectangleF bounds = new RectangleF(margin.X * scale, margin.Y * scale, margin.Width * scale, margin.Height * scale);
 				using (Font font = new Font(FontFamily.GenericSansSerif, 10f))
 				using (StringFormat format = new StringFormat())
 				{
