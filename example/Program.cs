@@ -39,12 +39,13 @@ namespace ReportExample
 					break;
 				case "copy":
 					form.CopyToClipBoard((SALDUIEnum.DisplayStyle)Enum.Parse(typeof(SALDUIEnum.DisplayStyle), args[2]));
-					Image image = Clipboard.GetImage();
-					if (image == null)
+					Stream png = Clipboard.GetData("PNG") as Stream;
+					if (png == null)
 					{
 						Console.WriteLine("Nothing copied");
 						return 1;
 					} // if
+					Image image = Image.FromStream(png);
 					image.Save("clipboard.png", ImageFormat.Png);
 					Console.WriteLine("Copied {0}x{1}, saved as clipboard.png", image.Width, image.Height);
 					break;

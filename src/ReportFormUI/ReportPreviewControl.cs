@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
+using System.IO;
 using System.Windows.Forms;
 using SALDReport;
 using WingSALD_II.Logger;
@@ -143,7 +145,14 @@ namespace WingSALD_II.ReportFormUI
 					y += page.PhysicalSize.Height;
 				} // foreach
 			} // using
-			Clipboard.SetImage(bitmap);
+			// As a bitmap, and as PNG for the programs that take images only so (Mono's X11 clipboard
+			// hands on no bitmap).
+			DataObject data = new DataObject();
+			data.SetImage(bitmap);
+			MemoryStream png = new MemoryStream();
+			bitmap.Save(png, ImageFormat.Png);
+			data.SetData("PNG", false, png);
+			Clipboard.SetDataObject(data, true);
 		} // CopyToClipBoard
 
 		private void ApplyZoom()
