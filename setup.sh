@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
-# Installs and starts what the dialog needs on a new Debian machine: Mono, Xvfb, CUPS with its PDF printer.
+# Installs and starts what the dialog needs on a new Debian machine: Mono, Xvfb, CUPS with its PDF
+# printer (the stand-in for a real one), and the tools that read what it prints.
 # Safe to run again.
 set -e
-pkgs="mono-devel xvfb xauth cups printer-driver-cups-pdf poppler-utils"
+pkgs="mono-devel xvfb xauth cups printer-driver-cups-pdf poppler-utils ghostscript"
 if ! dpkg -s $pkgs >/dev/null 2>&1; then
 	apt-get update
 	DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $pkgs
