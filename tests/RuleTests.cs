@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using SALDReport;
 using WingSALD_II.SALDRepo;
 using WingSALD_II.SALDSettings;
 using Xunit;
