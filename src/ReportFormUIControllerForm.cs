@@ -788,13 +788,12 @@ namespace WingSALD_II.ReportFormUIController
 
 			// Save additional report setting to IEF to operation history
 			// 印刷ヘッダー・フッター設定をファイルに出力
-			bool ef = false;
 			List<string> ModLists = null;		//2015.10.02 R36
 			if (this.spec.OptModeSW_P11 >= 1)
 			{
 				// CheckModify compares against the clone taken in the constructor, so the changes
 				// are counted since the dialog opened, not since the last save.
-				if(ef && (this._reportSetting.CheckModify(InitReportSetting, ref ModLists)))
+				if(this._reportSetting.CheckModify(InitReportSetting, ref ModLists))
 				{
 					string userName = AtstUserMgr.Instance.CurrentAtstUserName;
 					foreach(string modItem in ModLists)

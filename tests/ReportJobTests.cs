@@ -282,13 +282,26 @@ public class ReportJobTests : ReportTestBase
 	}
 
 	[Fact]
-	public void Part11ModeSignsTheLeftHeaderWithTheUser()
+	public void Part11ModeSignsTheLeftHeaderAndAuditsSavedChanges()
 	{
 		WorkingDataMgr.Instance.Specs.spec = new MainUIControllerSpec { OptModeSW_P11 = 1, ReportBaseFolderPath = Spec.ReportBaseFolderPath, ReportSettingsFileCurrentPath = Spec.ReportSettingsFileCurrentPath };
 		this.NewForm(new ReportPrintSettings { HeaderLeftString = "Typed" }).PrintDirectly();
 		Assert.Equal(Environment.UserName, this.Mgr.HeaderLeftText);
 		Assert.Contains(Environment.UserName, this.PrintedText());
 		Assert.Single(Find<TextBox>(new ReportSetHeaderFormUIController(WorkingDataMgr.Instance.Specs.spec)), t => t.ReadOnly);
+
+		// Saving records each changed setting to the audit history
+		var audit = new StringWriter();
+		var listener = new TextWriterTraceListener(audit);
+		Trace.Listeners.Add(listener);
+		var form = this.NewForm(new ReportPrintSettings());
+		form.Show();
+		Rows(form)[0].Checked = true;
+		Click(form, "OK");
+		Trace.Flush();
+		Trace.Listeners.Remove(listener);
+		Assert.Contains("item=SingleRepPrint", audit.ToString());
+		form.Close();
 	}
 
 	[Fact]
