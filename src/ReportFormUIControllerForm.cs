@@ -622,8 +622,7 @@ namespace WingSALD_II.ReportFormUIController
 			// A nonzero DevTestAllPatternTempPrintMode setting makes every checked sheet
 			// contribute all of its templates, with null entries skipped. A zero setting adds only
 			// the one selected template per checked sheet.
-			int ir = WingSALD_II.ReportFormUIController.Properties.Settings.Default.DevTestAllPatternTempPrintMode;
-			if(ir == 0)
+			if(WingSALD_II.ReportFormUIController.Properties.Settings.Default.DevTestAllPatternTempPrintMode == 0)
 			{
 				this.IsAllPatternTempPrintMode = false;
 			}else
@@ -1132,7 +1131,6 @@ namespace WingSALD_II.ReportFormUIController
 		{
 			//初回で保存したフォーム位置、最大化情報の記憶を、常に最後に閉じたフォーム状態で起動するよう修正。これによりWindowStateに関わらずnormalで保存していたRestoreBoundsを直接保存するよう修正。
 			var windowState = this.WindowState;
-			int n = (int)windowState;
 			// In the normal state Bounds is the real window rectangle. When maximized or
 			// minimized, RestoreBounds holds the normal-state rectangle, so the saved position and
 			// size are always the restorable ones. The state itself is stored separately.
@@ -1142,7 +1140,7 @@ namespace WingSALD_II.ReportFormUIController
 
 			WingSALD_II.ReportFormUIController.Properties.Settings.Default.ReportViewLocation = rect.Location;
 			WingSALD_II.ReportFormUIController.Properties.Settings.Default.ReportViewSize = rect.Size;
-			WingSALD_II.ReportFormUIController.Properties.Settings.Default.ReportViewWinState = n;
+			WingSALD_II.ReportFormUIController.Properties.Settings.Default.ReportViewWinState = (int)windowState;
 			WingSALD_II.ReportFormUIController.Properties.Settings.Default.ReportViewZoomMode = base.reportPreviewControl1.ZoomModeTypeInt;
 			WingSALD_II.ReportFormUIController.Properties.Settings.Default.ReportViewZoomPercent = base.reportPreviewControl1.ZoomPercent;
 			WingSALD_II.ReportFormUIController.Properties.Settings.Default.Save();

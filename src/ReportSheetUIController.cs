@@ -81,9 +81,7 @@ namespace WingSALD_II.ReportFormUIController
         {
             get
             {
-                TemplateSheet ts = templateCbx.SelectedItem as TemplateSheet;
-
-                return ts;
+                return templateCbx.SelectedItem as TemplateSheet;
             }
         }
 
