@@ -52,7 +52,7 @@ namespace WingSALD_II.ReportFormUIController
 
 		SALDReport.ReportCreater _reportCreater;
 		SALDReport.ReportData.DataForReport _reportData;
-		List<ReportSheetUIController> _sheetUCList = new List<ReportSheetUIController>(5);
+		List<ReportSheetUIController> _sheetUCList = new List<ReportSheetUIController>((int)TemplateSheetGroup.MAX);
 		SALDReport.TemplateSheetCollection _selectedTemplate = new TemplateSheetCollection();
 		ReportFormUIControllerForm.HeaderFooterInfo _headerFooterData = new ReportFormUIControllerForm.HeaderFooterInfo();
 
@@ -464,11 +464,11 @@ namespace WingSALD_II.ReportFormUIController
 			base.SheetSettingPnl.Controls.AddRange(this._sheetUCList.ToArray());
 			this._sheetUCList.Reverse();
 
-			this._sheetUCList[0].SheetTypeText = Message.Properties.Resources.IDS_10862;
-			this._sheetUCList[1].SheetTypeText = Message.Properties.Resources.IDS_10863;
-			this._sheetUCList[2].SheetTypeText = Message.Properties.Resources.IDS_10864;
-			this._sheetUCList[3].SheetTypeText = Message.Properties.Resources.IDS_10865;
-			this._sheetUCList[4].SheetTypeText = Message.Properties.Resources.IDS_10866;
+			this._sheetUCList[(int)TemplateSheetGroup.Single].SheetTypeText = Message.Properties.Resources.IDS_10862;
+			this._sheetUCList[(int)TemplateSheetGroup.Multi].SheetTypeText = Message.Properties.Resources.IDS_10863;
+			this._sheetUCList[(int)TemplateSheetGroup.Statistics].SheetTypeText = Message.Properties.Resources.IDS_10864;
+			this._sheetUCList[(int)TemplateSheetGroup.Timeline].SheetTypeText = Message.Properties.Resources.IDS_10865;
+			this._sheetUCList[(int)TemplateSheetGroup.TD].SheetTypeText = Message.Properties.Resources.IDS_10866;
 
 			// Create temp directory
 
@@ -736,17 +736,17 @@ namespace WingSALD_II.ReportFormUIController
 
 			// Settings store flags as ints, and only 1 counts as checked. Any other value reads as
 			// unchecked, and saving writes the value back as 0.
-			this._sheetUCList[0].Checked = (1 == this._reportSetting.SingleRepPrint);
-			this._sheetUCList[1].Checked = (1 == this._reportSetting.MultiRepPrint);
-			this._sheetUCList[2].Checked = (1 == this._reportSetting.StatisticsRepPrint);
-			this._sheetUCList[3].Checked = (1 == this._reportSetting.TimelineRepPrint);
-			this._sheetUCList[4].Checked = (1 == this._reportSetting.TDRepPrint);
+			this._sheetUCList[(int)TemplateSheetGroup.Single].Checked = (1 == this._reportSetting.SingleRepPrint);
+			this._sheetUCList[(int)TemplateSheetGroup.Multi].Checked = (1 == this._reportSetting.MultiRepPrint);
+			this._sheetUCList[(int)TemplateSheetGroup.Statistics].Checked = (1 == this._reportSetting.StatisticsRepPrint);
+			this._sheetUCList[(int)TemplateSheetGroup.Timeline].Checked = (1 == this._reportSetting.TimelineRepPrint);
+			this._sheetUCList[(int)TemplateSheetGroup.TD].Checked = (1 == this._reportSetting.TDRepPrint);
 
-			this._sheetUCList[0].SetSelectedTemplateSheet(this._reportSetting.SingleRepTmpl);
-			this._sheetUCList[1].SetSelectedTemplateSheet(this._reportSetting.MultiRepTmpl);
-			this._sheetUCList[2].SetSelectedTemplateSheet(this._reportSetting.StatisticsRepTmpl);
-			this._sheetUCList[3].SetSelectedTemplateSheet(this._reportSetting.TimelineRepTmpl);
-			this._sheetUCList[4].SetSelectedTemplateSheet(this._reportSetting.TDRepTmpl);
+			this._sheetUCList[(int)TemplateSheetGroup.Single].SetSelectedTemplateSheet(this._reportSetting.SingleRepTmpl);
+			this._sheetUCList[(int)TemplateSheetGroup.Multi].SetSelectedTemplateSheet(this._reportSetting.MultiRepTmpl);
+			this._sheetUCList[(int)TemplateSheetGroup.Statistics].SetSelectedTemplateSheet(this._reportSetting.StatisticsRepTmpl);
+			this._sheetUCList[(int)TemplateSheetGroup.Timeline].SetSelectedTemplateSheet(this._reportSetting.TimelineRepTmpl);
+			this._sheetUCList[(int)TemplateSheetGroup.TD].SetSelectedTemplateSheet(this._reportSetting.TDRepTmpl);
 
 			base.PrintHeaderCheked = (1 == this._reportSetting.HeaderPrint);
 			base.PrintFooterChecked = (1 == this._reportSetting.FooterPrint);
@@ -766,17 +766,17 @@ namespace WingSALD_II.ReportFormUIController
 				return;
 			} // if
 
-			this._reportSetting.SingleRepPrint = (this._sheetUCList[0].Checked ? 1 : 0);
-			this._reportSetting.MultiRepPrint = (this._sheetUCList[1].Checked ? 1 : 0);
-			this._reportSetting.StatisticsRepPrint = (this._sheetUCList[2].Checked ? 1 : 0);
-			this._reportSetting.TimelineRepPrint = (this._sheetUCList[3].Checked ? 1 : 0);
-			this._reportSetting.TDRepPrint = (this._sheetUCList[4].Checked ? 1 : 0);
+			this._reportSetting.SingleRepPrint = (this._sheetUCList[(int)TemplateSheetGroup.Single].Checked ? 1 : 0);
+			this._reportSetting.MultiRepPrint = (this._sheetUCList[(int)TemplateSheetGroup.Multi].Checked ? 1 : 0);
+			this._reportSetting.StatisticsRepPrint = (this._sheetUCList[(int)TemplateSheetGroup.Statistics].Checked ? 1 : 0);
+			this._reportSetting.TimelineRepPrint = (this._sheetUCList[(int)TemplateSheetGroup.Timeline].Checked ? 1 : 0);
+			this._reportSetting.TDRepPrint = (this._sheetUCList[(int)TemplateSheetGroup.TD].Checked ? 1 : 0);
 
-			this._reportSetting.SingleRepTmpl = this._sheetUCList[0].GetSelectedTemplateSheet();
-			this._reportSetting.MultiRepTmpl = this._sheetUCList[1].GetSelectedTemplateSheet();
-			this._reportSetting.StatisticsRepTmpl = this._sheetUCList[2].GetSelectedTemplateSheet();
-			this._reportSetting.TimelineRepTmpl = this._sheetUCList[3].GetSelectedTemplateSheet();
-			this._reportSetting.TDRepTmpl = this._sheetUCList[4].GetSelectedTemplateSheet();
+			this._reportSetting.SingleRepTmpl = this._sheetUCList[(int)TemplateSheetGroup.Single].GetSelectedTemplateSheet();
+			this._reportSetting.MultiRepTmpl = this._sheetUCList[(int)TemplateSheetGroup.Multi].GetSelectedTemplateSheet();
+			this._reportSetting.StatisticsRepTmpl = this._sheetUCList[(int)TemplateSheetGroup.Statistics].GetSelectedTemplateSheet();
+			this._reportSetting.TimelineRepTmpl = this._sheetUCList[(int)TemplateSheetGroup.Timeline].GetSelectedTemplateSheet();
+			this._reportSetting.TDRepTmpl = this._sheetUCList[(int)TemplateSheetGroup.TD].GetSelectedTemplateSheet();
 
 			this._reportSetting.HeaderPrint = (base.PrintHeaderCheked ? 1 : 0);
 			this._reportSetting.FooterPrint = (base.PrintFooterChecked ? 1 : 0);
