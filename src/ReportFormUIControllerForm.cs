@@ -383,7 +383,7 @@ namespace WingSALD_II.ReportFormUIController
 			} // if
 
 			this.CreateQuickReportOptTempSheet(opttempsheet);
-		} // CreateQuickReport(SALDUIEnum.DisplayStyle)
+		} // PrintDirectlyOptTempSheet(SALDReport.TemplateSheet)
 
 		/// <summary>
 		/// クイックレポート（オプテック向け）
@@ -401,7 +401,7 @@ namespace WingSALD_II.ReportFormUIController
 			this._selectedTemplate.Add(opttempsheet);
 
 			this.UpdatePreviewCtrl();
-		} // CreateQuickReport(SALDUIEnum.DisplayStyle)
+		} // CreateQuickReportOptTempSheet(SALDReport.TemplateSheet)
         
 		/// <summary>
 		/// クイックレポートで複数印刷（オプテック向け）
@@ -832,7 +832,7 @@ namespace WingSALD_II.ReportFormUIController
 			// With null sender and arguments, this runs the same refresh as the Update Preview
 			// button, so that the first preview matches the loaded settings.
 			this.ReportFormUIController_UpdatePreviewBtn(null, null);
-		} // ReportFormUIController_OnLoad
+		} // OnLoad
 
 		#region Event Handler
 
