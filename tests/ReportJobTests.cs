@@ -120,7 +120,7 @@ public abstract class ReportTestBase : IDisposable
 }
 
 /// <summary>
-/// The dialog's jobs, one test a job.
+/// The dialog's calls and buttons, one test each.
 /// </summary>
 public class ReportJobTests : ReportTestBase
 {

@@ -7,7 +7,7 @@ using WingSALD_II.SALDSettings;
 using Xunit;
 
 /// <summary>
-/// The rules and error paths that the jobs rest on.
+/// The rules and error paths that the dialog's calls and buttons rest on.
 /// </summary>
 public class RuleTests : ReportTestBase
 {
